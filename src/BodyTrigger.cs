@@ -395,7 +395,7 @@ public class BodyTrigger : MonoBehaviour {
 			starearned ();
 			PlayerPrefs.SetInt ("Star20", Ratingint);
 			Debug.Log ("star earned for lv20");
-			PlayerPrefs.SetInt ("SavedLeve20",20);
+			PlayerPrefs.SetInt ("SavedLevel20",20);
 		}
 	}
 	void OnTriggerEnter(Collider obj){

@@ -34,9 +34,7 @@ public class Level_manager: MonoBehaviour {
         temp = levelselected + 1;
 
 
-        // Starts at 1, so level 0 is never turned off here and stays in whatever state the scene
-        // set.
-        for (int i = 1; i < levels.Length; i++)
+        for (int i = 0; i < levels.Length; i++)
         {
             levels[i].SetActive(false);
         }
