@@ -50,7 +50,7 @@ namespace UnityEngine
             Application.quitRequested = false;
         }
 
-        // The key reads as down in the next frame only.
+        // The key reads as down in the next frame only, until the frame after it starts.
         public static void Press(KeyCode key)
         {
             pressed.Add(key);
@@ -101,7 +101,6 @@ namespace UnityEngine
                 }
             }
             Each("LateUpdate");
-            keysDown.Clear();
             if (pendingScene != null)
             {
                 string name = pendingScene;
