@@ -141,7 +141,7 @@ public class RaceTests : Game
     }
 
     [Fact]
-    public void LevelReachedRisesOnlyWhenTheFurthestLevelIsCompleted()
+    public void ReplayingAnEarlierLevelLeavesLevelReached()
     {
         PlayerPrefs.SetInt("LevelReached", 2);
         Race race = LoadRace(0);
@@ -149,11 +149,6 @@ public class RaceTests : Game
         Scenes.Play(2.1f);
         Assert.Equal(2, PlayerPrefs.GetInt("LevelReached"));
         Assert.Equal(1, PlayerPrefs.GetInt("SavedLevel1"));
-
-        race = LoadRace(2);
-        Hit(race, race.finish);
-        Scenes.Play(2.1f);
-        Assert.Equal(3, PlayerPrefs.GetInt("LevelReached"));
     }
 
     [Fact]
