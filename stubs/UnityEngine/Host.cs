@@ -21,7 +21,7 @@ namespace UnityEngine
             public int frame;
         }
 
-        const float fixedStep = 0.02f;
+        internal const float fixedStep = 0.02f;
         static List<Routine> routines = new List<Routine>();
         static HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
@@ -167,7 +167,7 @@ namespace UnityEngine
         public static float timeScale = 1;
 
         // Scaled; inside FixedUpdate it is the fixed step.
-        public static float deltaTime { get { return Host.inFixed ? 0.02f : Host.delta; } }
+        public static float deltaTime { get { return Host.inFixed ? Host.fixedStep : Host.delta; } }
     }
 
     public class WaitForSeconds
