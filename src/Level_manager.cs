@@ -97,8 +97,8 @@ public class Level_manager: MonoBehaviour {
     //wait for some time before changing scene to menu
     IEnumerator waitformenu()
     {
-       // WaitForSeconds uses scaled time, so this never finishes while time is paused at 0.
-       yield return new WaitForSeconds(3f);
+       // Real time, so the wait also ends while the game is paused at timeScale 0.
+       yield return new WaitForSecondsRealtime(3f);
         SceneManager.LoadScene("Main Menu");
     }
 

@@ -72,6 +72,7 @@ public class UnityAds : MonoBehaviour
         }
         else if (result == ShowResult.Skipped)
         {
+            loadPnl.SetActive(false);
             Debug.LogWarning("Video was skipped - Do NOT reward the player");
 
             // Do not reward the user for skipping the ad.

@@ -82,6 +82,8 @@ public class MenuTests : Game
         Assert.NotSame(race, Race.current);
         Assert.True(Race.current.levels[2].activeInHierarchy);
 
+        Scenes.Play(0.02f);
+        Race.current.levelManager.pause();
         Race.current.levelManager.home();
         Scenes.Play(2.9f);
         Assert.Equal("scene2", SceneManager.GetActiveScene().name);

@@ -178,6 +178,7 @@ public class RaceTests : Game
         Race race = LoadRace();
         CrashTwice(race);
         race.ads.gameObject.SendMessage("HandleShowResult", ShowResult.Skipped);
+        Assert.False(race.loadPanel.activeInHierarchy);
         Assert.Equal(0, PlayerPrefs.GetInt("lifesremaining"));
         Assert.True(race.adOffer.activeInHierarchy);
 
