@@ -18,11 +18,11 @@ public class axedropper : MonoBehaviour
         if(col.gameObject.tag == "Player")
         {
             Debug.Log("dropping axes");
-            StartCoroutine(waitfo1sec());
+            StartCoroutine(waitandplay());
         }
     }
 
-   IEnumerator waitfo1sec()
+   IEnumerator waitandplay()
     {
         // The half-second delay lets the player get into the trigger before the axe animation
         // starts.
