@@ -188,8 +188,7 @@ public class BodyTrigger : MonoBehaviour {
 	/// </summary>
 	float Percentage(float totalTime,float percentage){
 	
-		float percentof=totalTime*percentage/100;
-		return percentof;
+		return totalTime*percentage/100;
 		
 	}
 

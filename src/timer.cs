@@ -58,8 +58,7 @@ public class timer : MonoBehaviour
 	float Percentage(float totalTime, float percentage)
 	{
 		// Returns the percentage of amount specified.
-		float value = (totalTime * percentage) / 100;
-		return value;
+		return (totalTime * percentage) / 100;
 	}
 	
 	void FixedUpdate()
