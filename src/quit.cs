@@ -91,7 +91,7 @@ public class quit : MonoBehaviour {
         Debug.Log("value of animator:" + anim);
         StartCoroutine("onlyfading");
         // Lives are reset to 2 when leaving for the menu or restarting.
-        PlayerPrefs.SetInt("lifesremaining", 2);
+        PlayerPrefs.SetInt("lifesremaining", lifesReset);
 
 
     }
@@ -108,7 +108,7 @@ public class quit : MonoBehaviour {
         }
         Debug.Log("showing ads for restart");
         StartCoroutine("fading");
-        PlayerPrefs.SetInt("lifesremaining", 2);
+        PlayerPrefs.SetInt("lifesremaining", lifesReset);
 
 
 
@@ -121,7 +121,7 @@ public class quit : MonoBehaviour {
         Debug.Log("value of animator:" + anim);
        
         StartCoroutine("fading");
-        PlayerPrefs.SetInt("lifesremaining", 2);
+        PlayerPrefs.SetInt("lifesremaining", lifesReset);
 
 
     }
