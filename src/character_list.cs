@@ -319,8 +319,7 @@ public class character_list : MonoBehaviour
                 else
                 {
                    
-                    // The 2f argument is passed in, but the coroutine waits a fixed 2 seconds
-                    // anyway.
+                    // The message shows for the 2 seconds passed in.
                     StartCoroutine("notenoughmoney", 2f);
                     
                 }
@@ -376,15 +375,14 @@ public class character_list : MonoBehaviour
         
         carvBoughttext.SetActive(true);
        
-        // The timedelay parameter is not used; the text always shows for 2 seconds.
-        yield return new WaitForSeconds(2f);
+        yield return new WaitForSeconds(timedelay);
         carvBoughttext.SetActive(false);
     }
 
     IEnumerator notenoughmoney(float timedelay)
     {
         notEnoughcash.SetActive(true);
-        yield return new WaitForSeconds(2f);
+        yield return new WaitForSeconds(timedelay);
         notEnoughcash.SetActive(false);
     }
 
